@@ -1,0 +1,54 @@
+using System.Diagnostics;
+using System.Windows.Forms;
+
+namespace PrilaNo.Diagnostics.Gui.Logging
+{
+	/// <summary>
+	/// Shows, in the order written, what the program writes through System.Diagnostics.Trace while the control lives.
+	/// </summary>
+	public class AdvancedTraceControl : System.Windows.Forms.UserControl
+	{
+		private TextBox textBox = new TextBox();
+		private TextBoxListener listener;
+
+		public AdvancedTraceControl()
+		{
+			textBox.Multiline = true;
+			textBox.ReadOnly = true;
+			textBox.ScrollBars = ScrollBars.Vertical;
+			textBox.Dock = DockStyle.Fill;
+			this.Controls.Add(textBox);
+			listener = new TextBoxListener(textBox);
+			Trace.Listeners.Add(listener);
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				Trace.Listeners.Remove(listener);
+			}
+			base.Dispose( disposing );
+		}
+
+		private class TextBoxListener : TraceListener
+		{
+			private TextBox textBox;
+
+			public TextBoxListener(TextBox textBox)
+			{
+				this.textBox = textBox;
+			}
+
+			public override void Write(string message)
+			{
+				textBox.AppendText(message);
+			}
+
+			public override void WriteLine(string message)
+			{
+				Write(message + System.Environment.NewLine);
+			}
+		}
+	}
+}
