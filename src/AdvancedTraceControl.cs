@@ -42,7 +42,15 @@ namespace PrilaNo.Diagnostics.Gui.Logging
 
 			public override void Write(string message)
 			{
-				textBox.AppendText(message);
+				// Trace is written on any thread, the TextBox only on the thread that made it.
+				if (textBox.InvokeRequired)
+				{
+					textBox.BeginInvoke(new MethodInvoker(delegate { Write(message); }));
+				}
+				else
+				{
+					textBox.AppendText(message ?? "");
+				}
 			}
 
 			public override void WriteLine(string message)

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using PrilaNo.Diagnostics.Gui.Logging;
 using Xunit;
@@ -38,10 +39,29 @@ namespace PrilaNo.Diagnostics.Tests
 			TraceForm form = new TraceForm();
 			Trace.WriteLine("first");
 			Trace.WriteLine("second");
+			Trace.Write((string)null);
 			string shown = form.Controls.OfType<AdvancedTraceControl>().Single().Controls[0].Text;
 			form.Dispose();
 			Assert.Equal("first" + Environment.NewLine + "second" + Environment.NewLine, shown);
 			Assert.Equal(listeners, Trace.Listeners.Count);
+		}
+
+		[Fact]
+		public void TraceWindowShowsLinesTracedOnAWorkerThread()
+		{
+			Control.CheckForIllegalCrossThreadCalls = true;
+			TraceForm form = new TraceForm();
+			form.Show();
+			Exception error = null;
+			Thread worker = new Thread(delegate() { try { Trace.WriteLine("worker"); } catch (Exception e) { error = e; } });
+			worker.Start();
+			worker.Join();
+			Application.DoEvents();
+			string shown = form.Controls.OfType<AdvancedTraceControl>().Single().Controls[0].Text;
+			form.Close();
+			Control.CheckForIllegalCrossThreadCalls = false;
+			Assert.Null(error);
+			Assert.Equal("worker" + Environment.NewLine, shown);
 		}
 	}
 }
