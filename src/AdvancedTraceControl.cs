@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace PrilaNo.Diagnostics.Gui.Logging
 {
 	/// <summary>
-	/// Shows, in the order written, what the program writes through System.Diagnostics.Trace while the control lives.
+	/// Shows, in the order each thread writes it, what the program writes through System.Diagnostics.Trace while the control lives.
 	/// </summary>
 	public class AdvancedTraceControl : System.Windows.Forms.UserControl
 	{
